@@ -370,6 +370,16 @@ public class mainbar : MonoBehaviour
 		}
 	}
 	
+	public  void  ui_upgrade_damage (){
+		if (PlayerPrefs.GetInt("money")>=ship_data.di[ship_id].ship_price*0.075f*(PlayerPrefs.GetInt("shiplv"+ship_id+"damage")+1)){
+			PlayerPrefs.SetInt("money",(int)(PlayerPrefs.GetInt("money")-ship_data.di[ship_id].ship_price*0.075f*(PlayerPrefs.GetInt("shiplv"+ship_id+"damage")+1)));
+			PlayerPrefs.SetInt("shiplv"+ship_id+"damage",PlayerPrefs.GetInt("shiplv"+ship_id+"damage")+1);
+			refresh_ship();
+		}else{
+			AudioSource.PlayClipAtPoint(no_audio,Vector3.zero,1-PlayerPrefs.GetInt("sound"));
+		}
+	}
+	
 	public  void  ui_upgrade_reload (){
 		if (PlayerPrefs.GetInt("money")>=ship_data.di[ship_id].ship_price*0.075f*(PlayerPrefs.GetInt("shiplv"+ship_id+"reload")+1)){
 			PlayerPrefs.SetInt("money",(int)(PlayerPrefs.GetInt("money")-ship_data.di[ship_id].ship_price*0.075f*(PlayerPrefs.GetInt("shiplv"+ship_id+"reload")+1)));
@@ -409,6 +419,7 @@ public class mainbar : MonoBehaviour
 	public  void  ui_ship_back (){
 		if (ship_id>PlayerPrefs.GetInt("ship_id"))
 		ship_id=PlayerPrefs.GetInt("ship_id");
+		refresh_ship();
 	}
 	
 	public  void  refresh_mission (){
