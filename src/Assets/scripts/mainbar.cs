@@ -169,11 +169,11 @@ public class mainbar : MonoBehaviour
 	}
 	
 	public  IEnumerator  go_help (){
-		TweenPosition TweenPosition;
-		TweenPosition = (TweenPosition)dangban1.GetComponent("TweenPosition");
-		TweenPosition.PlayReverse();
-		TweenPosition = (TweenPosition)dangban2.GetComponent("TweenPosition");
-		TweenPosition.PlayReverse();
+		TweenPosition tween;
+		tween = (TweenPosition)dangban1.GetComponent("TweenPosition");
+		tween.PlayReverse();
+		tween = (TweenPosition)dangban2.GetComponent("TweenPosition");
+		tween.PlayReverse();
 		yield return new WaitForSeconds (2);
 		loading.levelname = "help";
 		Application.LoadLevel("loading");
@@ -447,11 +447,11 @@ public class mainbar : MonoBehaviour
 	}
 	
 	public  IEnumerator  go_mission (){
-		TweenPosition TweenPosition;
-		TweenPosition = (TweenPosition)dangban1.GetComponent("TweenPosition");
-		TweenPosition.PlayReverse();
-		TweenPosition = (TweenPosition)dangban2.GetComponent("TweenPosition");
-		TweenPosition.PlayReverse();
+		TweenPosition tween;
+		tween = (TweenPosition)dangban1.GetComponent("TweenPosition");
+		tween.PlayReverse();
+		tween = (TweenPosition)dangban2.GetComponent("TweenPosition");
+		tween.PlayReverse();
 		ingame.is_mission = true;
 		ingame.cur_stage = stage;
 		ingame.cur_mission = mission;
